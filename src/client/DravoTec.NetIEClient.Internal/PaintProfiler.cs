@@ -1,0 +1,75 @@
+using System;
+using System.Diagnostics;
+
+
+namespace DravoTec.NetIEClient.Internal
+{
+	/// <summary>
+	/// Counts painting operations when DEBUGPAINT is defined.
+	/// </summary>
+	public sealed class PaintProfiler
+	{
+		static int s_nRectanglesFill;
+		static int s_nRectanglesDraw;
+		static int s_nPolygonsFill;
+		static int s_nPolygonsDraw;
+		static int s_NewBrush;
+		static int s_NewPen;
+		static DateTime s_timeStart;
+
+		[Conditional("DEBUGPAINT")]
+		public static void Start()
+		{
+			s_nRectanglesFill = 0;
+			s_nRectanglesDraw = 0;
+			s_nPolygonsFill = 0;
+			s_nPolygonsDraw = 0;
+			s_NewBrush = 0;
+			s_NewPen = 0;
+			s_timeStart = DateTime.Now;
+		}
+
+		[Conditional("DEBUGPAINT")]
+		public static void End()
+		{
+			TimeSpan elapsed;
+			elapsed = DateTime.Now.Subtract( s_timeStart );
+		}
+
+		[Conditional("DEBUGPAINT")]
+		public static void NewBrush()
+		{
+			s_NewBrush++;
+		}
+
+		[Conditional("DEBUGPAINT")]
+		public static void NewPen()
+		{
+			s_NewPen++;
+		}
+
+		[Conditional("DEBUGPAINT")]
+		public static void NewRectangleFill()
+		{
+			s_nRectanglesFill++;
+		}
+
+		[Conditional("DEBUGPAINT")]
+		public static void NewRectangleDraw()
+		{
+			s_nRectanglesDraw++;
+		}
+
+		[Conditional("DEBUGPAINT")]
+		public static void NewPolygonFill()
+		{
+			s_nPolygonsFill++;
+		}
+
+		[Conditional("DEBUGPAINT")]
+		public static void NewPolygonDraw()
+		{
+			s_nPolygonsDraw++;
+		}
+	}
+}
