@@ -20,7 +20,7 @@ namespace DravoTec.NetIEClient.Internal
 	public enum CommandStates
 	{
 		/// <summary>
-		/// The toolbar commnad is checked.
+		/// The toolbar command is checked.
 		/// </summary>
 		Checked = 0x01,
 		/// <summary>

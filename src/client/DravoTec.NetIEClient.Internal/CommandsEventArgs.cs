@@ -19,11 +19,11 @@ namespace DravoTec.NetIEClient.Internal
 		public IUIObject uiObject;
 		public bool bContinue;
 
-		public CommandsEventArgs( int commandId, int subCommandIdex )
+		public CommandsEventArgs( int commandId, int subCommandId )
 		{
 			this.nNotify = CommandEventNotify.Click;
 			this.nID = commandId;
-			this.nID2 = subCommandIdex;
+			this.nID2 = subCommandId;
 			this.nPos = this.nPos2 = -1;
 			this.control = null;
 		}

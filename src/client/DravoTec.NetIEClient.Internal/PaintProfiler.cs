@@ -13,8 +13,8 @@ namespace DravoTec.NetIEClient.Internal
 		static int s_nRectanglesDraw;
 		static int s_nPolygonsFill;
 		static int s_nPolygonsDraw;
-		static int s_NewBrush;
-		static int s_NewPen;
+		static int s_nBrushes;
+		static int s_nPens;
 		static DateTime s_timeStart;
 
 		[Conditional("DEBUGPAINT")]
@@ -24,8 +24,8 @@ namespace DravoTec.NetIEClient.Internal
 			s_nRectanglesDraw = 0;
 			s_nPolygonsFill = 0;
 			s_nPolygonsDraw = 0;
-			s_NewBrush = 0;
-			s_NewPen = 0;
+			s_nBrushes = 0;
+			s_nPens = 0;
 			s_timeStart = DateTime.Now;
 		}
 
@@ -35,19 +35,19 @@ namespace DravoTec.NetIEClient.Internal
 			TimeSpan elapsed;
 			elapsed = DateTime.Now.Subtract( s_timeStart );
 			Trace.WriteLine( string.Format( "PaintProfiler: {0} ms, rectangles filled {1}, rectangles drawn {2}, polygons filled {3}, polygons drawn {4}, brushes {5}, pens {6}",
-				elapsed.TotalMilliseconds, s_nRectanglesFill, s_nRectanglesDraw, s_nPolygonsFill, s_nPolygonsDraw, s_NewBrush, s_NewPen ) );
+				elapsed.TotalMilliseconds, s_nRectanglesFill, s_nRectanglesDraw, s_nPolygonsFill, s_nPolygonsDraw, s_nBrushes, s_nPens ) );
 		}
 
 		[Conditional("DEBUGPAINT")]
 		public static void NewBrush()
 		{
-			s_NewBrush++;
+			s_nBrushes++;
 		}
 
 		[Conditional("DEBUGPAINT")]
 		public static void NewPen()
 		{
-			s_NewPen++;
+			s_nPens++;
 		}
 
 		[Conditional("DEBUGPAINT")]
