@@ -380,8 +380,7 @@ namespace DravoTec.NetIEClient.Internal
         public void DrawPolygonBorder( Pen pen, Point[] p )
         {
             int cCount = p.Length;
-            int i=1;
-            for (; i<cCount; i++)
+            for (int i=1; i<cCount; i++)
             {
                 m_graphics.DrawLine( pen, p[i-1].X, p[i-1].Y, p[i].X, p[i].Y );
             }

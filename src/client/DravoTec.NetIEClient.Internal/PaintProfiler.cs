@@ -32,8 +32,7 @@ namespace DravoTec.NetIEClient.Internal
 		[Conditional("DEBUGPAINT")]
 		public static void End()
 		{
-			TimeSpan elapsed;
-			elapsed = DateTime.Now.Subtract( s_timeStart );
+			TimeSpan elapsed = DateTime.Now.Subtract( s_timeStart );
 			Trace.WriteLine( string.Format( "PaintProfiler: {0} ms, rectangles filled {1}, rectangles drawn {2}, polygons filled {3}, polygons drawn {4}, brushes {5}, pens {6}",
 				elapsed.TotalMilliseconds, s_nRectanglesFill, s_nRectanglesDraw, s_nPolygonsFill, s_nPolygonsDraw, s_nBrushes, s_nPens ) );
 		}
